@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CameraController : MonoBehaviour {
+
+	public void SetTarget(Vector3 target) { gameObject.transform.position = target; }
+}

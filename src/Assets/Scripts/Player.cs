@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour {
+
+	public Spawner[] spawners;
+
+	public void GetSpawners(Spawner[] stageSpawners) { spawners = stageSpawners; }
+}
