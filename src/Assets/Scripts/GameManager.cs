@@ -108,7 +108,7 @@ public class GameManager : MonoBehaviour {
 		}
 		StageActivation(stages[0], true);
 		UIManager.instance.ShowHUD();
-		UIManager.instance.InitLevelPregress(stages.Count);
+		UIManager.instance.InitLevelProgress(stages.Count);
 		UIManager.instance.CurrentStage = 0;
 	}
 

@@ -18,7 +18,7 @@ public class UIManager : MonoBehaviour {
 		instance = this;
 	}
 
-	public void InitLevelPregress(int stages) { progress.maxValue = stages; }
+	public void InitLevelProgress(int stages) { progress.maxValue = stages; }
 
 	public void ShowHUD() { ShowPanel(hud); }
 	public void ShowWinPanel() { ShowPanel(winPanel); }
